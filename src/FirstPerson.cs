@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no fields or logic.
+/// </summary>
+public class FirstPerson : MonoBehaviour
+{
+	public FirstPerson()
+	{
+		
+	}
+
+	private void Start()
+	{
+		
+	}
+
+	private void Update()
+	{
+		
+	}
+}

@@ -91,13 +91,14 @@ public class Level1TutorialScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Reveals the remaining buttons but no hint text, so the camera, water, truck, siren and horn
-	/// hints are never shown from this step.
+	/// Reveals the remaining buttons and the camera hint, which leads on to the water, truck, siren
+	/// and horn hints.
 	/// </summary>
 	IEnumerator Steering()    {
 		if (!isTurned && GameConstants.loadedLevel == 1) {
 			yield return new WaitForSeconds (2);
 			camera.SetActive (true);
+			cameraText.SetActive (true);
 			waterGun.SetActive (true);
 			siren.SetActive (true);
 			horn.SetActive (true);

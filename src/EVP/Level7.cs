@@ -365,15 +365,14 @@ namespace EVP
 
             vehicle1.GetComponent<Rigidbody>().isKinematic = true;
             vehicle1.SetActive(false);
-            // The helicopter controls are enabled and canvas1 then hidden, leaving the controls
-            // switched on under a hidden canvas.
+            // The helicopter's camera and controls are switched off, then canvas1 is hidden.
             canvas1.SetActive(true);
-            accelrate1.SetActive(true);
-            mainCamera.SetActive(true);
-            control.SetActive(true);
-            steering1.SetActive(true);
-            waterGun1.SetActive(true);
-            CameraSwitch1.SetActive(true);
+            accelrate1.SetActive(false);
+            mainCamera.SetActive(false);
+            control.SetActive(false);
+            steering1.SetActive(false);
+            waterGun1.SetActive(false);
+            CameraSwitch1.SetActive(false);
             canvas1.SetActive(false);
 
 

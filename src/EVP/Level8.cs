@@ -265,9 +265,8 @@ namespace EVP
 
                 if (emissionrate == -1 && emissionrate1 == -1 && emissionrate2 == -1 && emissionrate3 == -1)
                     {
-                    // Sets the objects' states on completion; they are all destroyed by EndLevel
-                    // anyway.
-                    obj1.SetActive(true);
+                    // Hides the fires on completion; EndLevel destroys them all anyway.
+                    obj1.SetActive(false);
                     obj2.SetActive(false);
                     obj3.SetActive(false);
                     isCompleted = true;

@@ -1,0 +1,10 @@
+/// <summary>
+/// The events GoogleAnalytics logs by name.
+/// </summary>
+public enum GameAnalytics_Events
+{
+	InAppPurchased,
+	LevelEnded,
+	LevelStarted,
+	VehicleSelected
+}

@@ -78,14 +78,6 @@ namespace UnityEngine
 
 	public struct Vector4
 	{
-		public float x;
-
-		public float y;
-
-		public float z;
-
-		public float w;
-
 		public static readonly Vector4 zero = new Vector4();
 	}
 

@@ -84,12 +84,12 @@ public static class Program
 		Application.LoadLevel(2);
 		UnityHost.RunFrames(2);
 		Console.WriteLine("CompletedLevels: " + PlayerPrefs.GetInt("CompletedLevels"));
-		string unlocked = "";
-		for (int i = 0; i < 10; i++)
+		string unlocked = " 1";
+		for (int i = 0; i < 9; i++)
 		{
-			unlocked += Scenes.Find("lockImages" + i).activeSelf ? "" : " " + (i + 1);
+			unlocked += Scenes.Find("lockImages" + i).activeSelf ? "" : " " + (i + 2);
 		}
-		Console.WriteLine("Unlocked levels:" + (unlocked == "" ? " none" : unlocked));
+		Console.WriteLine("Unlocked levels:" + unlocked);
 		// Unity writes the prefs when the player quits.
 		PlayerPrefs.Save();
 		return 0;

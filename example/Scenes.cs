@@ -82,7 +82,8 @@ public static class Scenes
 			}
 			else if (type == typeof(GameObject[]))
 			{
-				GameObject[] images = new GameObject[10];
+				// Level 1 has no lock: lockImages[i] covers level i + 2.
+				GameObject[] images = new GameObject[field.Name == "lockImages" ? 9 : 10];
 				for (int i = 0; i < images.Length; i++)
 				{
 					images[i] = Scenes.Named(field.Name + i);

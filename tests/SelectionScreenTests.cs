@@ -19,7 +19,7 @@ public class SelectionScreenTests : GameTest
 		PlayerPrefs.SetInt("CompletedLevels", 3);
 		PlayerPrefs.SetInt("SelectedLevel", 5);
 		Screen("Career");
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < 9; i++)
 		{
 			Assert.Equal(i >= 3, O("lockImages" + i).activeSelf);
 		}

@@ -87,8 +87,10 @@ public class FreeModeManager : MonoBehaviour {
 		emissionrate = fire.emissionRate.CompareTo(0);
 		if(emissionrate == -1)
 		{
-			// The old fire is hidden rather than destroyed.
+			// The old fire is hidden at once; it and its smoke are destroyed 2 s later.
 			obj.SetActive(false);
+			Destroy(obj, 2);
+			Destroy(smokeInstance, 2);
 			// The int overload excludes the max, giving indices 0 to 8, so spawnPoints needs at
 			// least 9 entries.
 			spawnIndex = UnityEngine.Random.Range(0, 9);

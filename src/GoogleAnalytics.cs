@@ -27,7 +27,6 @@ public class GoogleAnalytics : MonoBehaviour
 					GameObject googleAnalytics = new GameObject("_googleAnalytics");
 					DontDestroyOnLoad(googleAnalytics);
 					_instance = googleAnalytics.AddComponent<GoogleAnalytics>();
-					_instance.Instantiate();
 				}
 			}
 			

@@ -201,6 +201,26 @@ public class CareerLevelTests : GameTest
 	}
 
 	[Fact]
+	public void ReplayingAnEarlierLevelKeepsTheHigherProgress()
+	{
+		foreach (int level in new int[] { 1, 2, 3, 4, 5, 6, 7, 8 })
+		{
+			MoPubAds.Requests.Clear();
+			PlayerPrefs.SetInt("CompletedLevels", 9);
+			Play("Career", level, level == 2 || level == 5 ? "Heli" : "Truck");
+			if (O("level" + level + "TruckReaches") != null)
+			{
+				UnityHost.Touch(O("level" + level + "TruckReaches"), O("vehicle"), Contact.OnTriggerEnter);
+			}
+			while (MoPubAds.Requests.Count == 0)
+			{
+				this.PutOut();
+			}
+			Assert.Equal(9, PlayerPrefs.GetInt("CompletedLevels"));
+		}
+	}
+
+	[Fact]
 	public void Level10OnFootThenTruckThenHelicopter()
 	{
 		Play("Career", 10, "Truck");

@@ -187,9 +187,8 @@ public class Level1 : MonoBehaviour {
 		Debug.Log (" MoPubAds.showAd(OnGpEndId) Level-1");
 		StartCoroutine (EndLevel());
 
-		// Overwrites rather than raising the stored value, so replaying level 1 sets
-		// CompletedLevels back to 1.
-		PlayerPrefs.SetInt ("CompletedLevels", 1);
+		// Raises the stored value to 1 but never lowers it, so replaying level 1 keeps later levels.
+		PlayerPrefs.SetInt ("CompletedLevels", Mathf.Max (PlayerPrefs.GetInt ("CompletedLevels"), 1));
 	}
 
 

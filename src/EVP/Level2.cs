@@ -160,9 +160,8 @@ public class Level2 : MonoBehaviour {
 		levelCompleteSound.SetActive (true);
 		StartCoroutine (EndLevel());
 
-		// Overwrites the stored value, so replaying level 2 sets CompletedLevels to 2 even after
-		// later levels.
-		PlayerPrefs.SetInt("CompletedLevels", 2);
+		// Raises the stored value to 2 but never lowers it, so replaying level 2 keeps later levels.
+		PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 2));
 
 		MoPubAds.showAd  (MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
 		Debug.Log (" MoPubAds.showAd(OnGpEndId) Level-2");

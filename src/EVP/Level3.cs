@@ -228,9 +228,8 @@ namespace EVP
 		  	backGroundSound.SetActive(false);
 		  	levelCompleteSound.SetActive(true);
 		  	StartCoroutine (EndLevel ());
-		  	// Stores a fixed 3 rather than the highest level reached, so replaying this level
-		  	// overwrites a higher value.
-		  	PlayerPrefs.SetInt("CompletedLevels", 3);
+		  	// Stores the highest level reached, so replaying this level keeps a higher value.
+		  	PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 3));
 		  	MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		  	Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-3");
 	  	}

@@ -227,8 +227,8 @@ namespace EVP
 		  	levelCompleteSound.SetActive(true);
 		  	StartCoroutine (EndLevel ());
 
-		  	// Stores a fixed 4 as completed, whatever value was stored before.
-		  	PlayerPrefs.SetInt("CompletedLevels", 4);
+		  	// Stores 4 as completed unless a higher value was stored before.
+		  	PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 4));
 		  	MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		  	Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-4");
 	  	}

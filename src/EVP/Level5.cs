@@ -222,8 +222,8 @@ namespace EVP
 			levelCompleteSound.SetActive(true);
 			StartCoroutine (EndLevel ());
 
-			// Stores a fixed 5 as completed, whatever value was stored before.
-			PlayerPrefs.SetInt("CompletedLevels", 5);
+			// Stores 5 as completed unless a higher value was stored before.
+			PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 5));
 			MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 			Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-5");
 

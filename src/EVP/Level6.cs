@@ -302,6 +302,7 @@ namespace EVP
             }
             camera.SetActive(true);
             waterGun.SetActive(true);
+            truck.SetActive(true);
             siren.SetActive(true);
             horn.SetActive(true);
 
@@ -375,7 +376,7 @@ namespace EVP
         }
 
         /// <summary>
-        /// Starts the end sequence, saves 6 as the completed level count and shows the
+        /// Starts the end sequence, raises the completed level count to 6 and shows the
         /// interstitial.
         /// </summary>
         public void LevelCompleted()
@@ -383,8 +384,8 @@ namespace EVP
             backGroundSound.SetActive(false);
             levelCompleteSound.SetActive(true);
             StartCoroutine(EndLevel());
-            // Writes a fixed 6, so replaying this level after later ones lowers the saved count.
-            PlayerPrefs.SetInt("CompletedLevels", 6);
+            // Raises the saved count to 6 but never lowers it after later levels.
+            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 6));
 
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
             Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-6");

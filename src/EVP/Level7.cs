@@ -389,7 +389,7 @@ namespace EVP
         }
 
         /// <summary>
-        /// Starts the end sequence, saves 7 as the completed level count and shows the
+        /// Starts the end sequence, raises the completed level count to 7 and shows the
         /// interstitial.
         /// </summary>
         public void LevelCompleted()
@@ -398,7 +398,7 @@ namespace EVP
             levelCompleteSound.SetActive(true);
             StartCoroutine(EndLevel());
 
-            PlayerPrefs.SetInt("CompletedLevels", 7);
+            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 7));
 
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
         }

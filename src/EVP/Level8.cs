@@ -326,7 +326,7 @@ namespace EVP
         }
 
         /// <summary>
-        /// Starts the end sequence, saves 8 as the completed level count and shows the
+        /// Starts the end sequence, raises the completed level count to 8 and shows the
         /// interstitial.
         /// </summary>
         public void LevelCompleted()
@@ -334,7 +334,7 @@ namespace EVP
             backGroundSound.SetActive(false);
             levelCompleteSound.SetActive(true);
             StartCoroutine(EndLevel());
-            PlayerPrefs.SetInt("CompletedLevels", 8);
+            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 8));
 
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
         }

@@ -168,6 +168,11 @@ namespace UnityEngine
 		{
 			return (float)Math.Sin(f);
 		}
+
+		public static int Max(int a, int b)
+		{
+			return Math.Max(a, b);
+		}
 	}
 
 	public static class Random

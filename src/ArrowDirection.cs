@@ -6,11 +6,6 @@ public class ArrowDirection : MonoBehaviour
 
 	public Transform arrowOriginalposition;
 
-	public ArrowDirection()
-	{
-		
-	}
-
 	private void Start()
 	{
 		base.transform.LookAt(this.objectToLookAt);

@@ -6,11 +6,6 @@ public class CameraChangeForHeli : MonoBehaviour
 
 	public GameObject sideCam;
 
-	public CameraChangeForHeli()
-	{
-		
-	}
-
 	/// <summary>
 	/// Decides by mainCam alone and always leaves exactly one of the two cameras active.
 	/// </summary>

@@ -17,11 +17,6 @@ public class ChangeButtonSizes : MonoBehaviour
 
 	public GameObject brakeLights;
 
-	public ChangeButtonSizes()
-	{
-		
-	}
-
 	private void Start()
 	{
 		

@@ -8,11 +8,6 @@ public class ChangeHeliWaterGunView : MonoBehaviour
 
 	public GameObject objectiveText;
 
-	public ChangeHeliWaterGunView()
-	{
-		
-	}
-
 	public void removeObjectiveText()
 	{
 		this.objectiveText.SetActive(false);

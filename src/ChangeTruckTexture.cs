@@ -8,11 +8,6 @@ public class ChangeTruckTexture : MonoBehaviour
 
 	public MeshRenderer[] rend;
 
-	public ChangeTruckTexture()
-	{
-		
-	}
-
 	public void ChangeTexture()
 	{
 		// The first renderer's paint sits on material slot 1; the others use their first material.

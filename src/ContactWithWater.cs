@@ -6,11 +6,6 @@ public class ContactWithWater : MonoBehaviour
 
 	private float emissionrate;
 
-	public ContactWithWater()
-	{
-		
-	}
-
 	private void OnTriggerStay(Collider other)
 	{
 		this.fire = base.GetComponent<ParticleSystem>();

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class FirstPerson : MonoBehaviour
 {
-	public FirstPerson()
-	{
-		
-	}
-
 	private void Start()
 	{
 		

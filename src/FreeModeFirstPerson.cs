@@ -6,11 +6,6 @@ public class FreeModeFirstPerson : MonoBehaviour
 
 	public GameObject firstPersonCanvas;
 
-	public FreeModeFirstPerson()
-	{
-		
-	}
-
 	private void Start()
 	{
 		this.firstPerson.SetActive(true);

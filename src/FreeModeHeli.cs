@@ -18,11 +18,6 @@ public class FreeModeHeli : MonoBehaviour
 
 	public GameObject camerSwitch;
 
-	public FreeModeHeli()
-	{
-		
-	}
-
 	/// <summary>
 	/// Activates every helicopter object at start; this script never deactivates them.
 	/// </summary>

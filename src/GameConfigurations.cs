@@ -6,9 +6,4 @@ public class GameConfigurations
 	/// Used as the unlocked-level count when nothing has been saved yet.
 	/// </summary>
 	public static int UnlockedLevelsAtStart = 1;
-
-	public GameConfigurations()
-	{
-		
-	}
 }

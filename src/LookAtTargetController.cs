@@ -8,11 +8,6 @@ public class LookAtTargetController : MonoBehaviour
 
 	public float damping = 6f;
 
-	public LookAtTargetController()
-	{
-		
-	}
-
 	private void Start()
 	{
 		

@@ -6,11 +6,6 @@ public class ManageWaterGun : MonoBehaviour
 
 	public GameObject waterGunCamera;
 
-	public ManageWaterGun()
-	{
-		
-	}
-
 	/// <summary>
 	/// Puts the truck back in truck mode: its camera on and the water-gun camera off.
 	/// </summary>

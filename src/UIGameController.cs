@@ -7,11 +7,6 @@ public class UIGameController : MonoBehaviour
 
 	public static UIGameController runtime;
 
-	public UIGameController()
-	{
-		
-	}
-
 	private void Awake()
 	{
 		// Static handle for other scripts; whichever instance wakes last replaces any earlier one.

@@ -18,11 +18,6 @@ public class VehicleNitro : MonoBehaviour
 
 	public KeyCode key = KeyCode.N;
 
-	public VehicleNitro()
-	{
-		
-	}
-
 	private void OnEnable()
 	{
 		this.m_rigidbody = base.GetComponent<Rigidbody>();

@@ -13,11 +13,6 @@ namespace EVP
 
 		public KeyCode key = KeyCode.E;
 
-		public RigidbodyImpulse()
-		{
-			
-		}
-
 		private void OnEnable()
 		{
 			this.m_rigidbody = base.GetComponent<Rigidbody>();

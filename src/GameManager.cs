@@ -110,14 +110,14 @@ public class GameManager : MonoBehaviour
 		{
 			if (GameManager._instance == null)
 			{
-				GameManager._instance = (UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager);
+				GameManager._instance = UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager;
 				if (GameManager._instance == null)
 				{
-					GameObject gameObject = new GameObject("_gamemanager");
+					GameObject managerObject = new GameObject("_gamemanager");
 					// Only a manager created here persists across scene loads; one found in the
 					// scene does not.
-					UnityEngine.Object.DontDestroyOnLoad(gameObject);
-					GameManager._instance = gameObject.AddComponent<GameManager>();
+					UnityEngine.Object.DontDestroyOnLoad(managerObject);
+					GameManager._instance = managerObject.AddComponent<GameManager>();
 				}
 			}
 			return GameManager._instance;

@@ -22,10 +22,10 @@ public class LookAtTargetController : MonoBehaviour
 		{
 			if (this.smooth)
 			{
-				Quaternion b = Quaternion.LookRotation(this.Target.position - base.transform.position);
+				Quaternion targetRotation = Quaternion.LookRotation(this.Target.position - base.transform.position);
 				// Eases toward the target; damping 6 at 60 fps turns about a tenth of the
 				// remaining angle each frame.
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, b, Time.deltaTime * this.damping);
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, targetRotation, Time.deltaTime * this.damping);
 			}
 			else
 			{

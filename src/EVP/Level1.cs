@@ -83,8 +83,8 @@ public class Level1 : MonoBehaviour {
 		canvas.SetActive (true);
 		objectiveDialogueImage.SetActive (true);
 
-		Text obj1 = objectiveDialogueImage.GetComponentInChildren<Text>();
-		obj1.text ="Tutorial: Go to the destination and extinguish fire.";
+		Text text = objectiveDialogueImage.GetComponentInChildren<Text>();
+		text.text ="Tutorial: Go to the destination and extinguish fire.";
 
 		// loadedLevel is what Level1TutorialScript checks before running any tutorial step, so
 		// this must be set before the tutorial reacts to input.

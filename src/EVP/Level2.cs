@@ -65,8 +65,8 @@ public class Level2 : MonoBehaviour {
 		objectiveDialogueImage.SetActive (true);
 		canvas.SetActive (true);
 
-		Text obj = objectiveDialogueImage.GetComponentInChildren<Text>();
-		obj.text ="Tutorial: Go to the destination and extinguish fire.";
+		Text text = objectiveDialogueImage.GetComponentInChildren<Text>();
+		text.text ="Tutorial: Go to the destination and extinguish fire.";
 
 		GameConstants.loadedLevel = thisLevel;
 		GameConstants.selectedLevel = nextLevel;

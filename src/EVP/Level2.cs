@@ -43,7 +43,7 @@ public class Level2 : MonoBehaviour {
 	public GameObject objectiveText;
 	public GameObject objectiveDialogueImage;
 	public LevelManager levelManager;
-	private bool isObjectActive = false;
+	private bool isCompleted = false;
 	public GameObject canvas;
 	private bool  isAccelrted = false;
 	private bool  isTurned = false;
@@ -110,15 +110,13 @@ public class Level2 : MonoBehaviour {
 	}
 
 	private void Update() {
-		// Despite its name, the flag means "completion already handled" and stops LevelCompleted
-		// running again.
-		if (!isObjectActive) {
+		if (!isCompleted) {
 			emissionrate = fire.emissionRate.CompareTo (0.0f);
 			if (emissionrate == -1) {
 				fireObj.SetActive (false);
 				blastSound.SetActive (false);
 				screemSound.SetActive (false);
-				isObjectActive = true;
+				isCompleted = true;
 				LevelCompleted ();
 			}
 		}

@@ -14,7 +14,7 @@ public static class Program
 		string control = args.Length > 2 ? args[2] : "Steering";
 		int level;
 		bool free = choice == "free";
-		if (!free && !(int.TryParse(choice, out level) && level >= 1 && level <= 10) || colour != "Red" && colour != "Yellow" || control != "Steering" && control != "Arrow")
+		if (!free && !(int.TryParse(choice, out level) && level >= 1 && level <= GameConfigurations.TotalLevels) || colour != "Red" && colour != "Yellow" || control != "Steering" && control != "Arrow")
 		{
 			Console.WriteLine("Usage: dotnet run --project example -- <1-10 | free> [Red|Yellow] [Steering|Arrow]");
 			return 2;

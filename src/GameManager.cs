@@ -13,7 +13,7 @@ public class GameManager : MonoBehaviour
 
 	private int _unlockedvehicleNumber = 1;
 
-	private int _unlockedLevels = 1;
+	private int _unlockedLevels = GameConfigurations.UnlockedLevelsAtStart;
 
 	private int _currency;
 

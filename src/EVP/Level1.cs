@@ -188,7 +188,7 @@ public class Level1 : MonoBehaviour {
 		StartCoroutine (EndLevel());
 
 		// Raises the stored value to 1 but never lowers it, so replaying level 1 keeps later levels.
-		PlayerPrefs.SetInt ("CompletedLevels", Mathf.Max (PlayerPrefs.GetInt ("CompletedLevels"), 1));
+		PlayerPrefs.SetInt ("CompletedLevels", Mathf.Max (PlayerPrefs.GetInt ("CompletedLevels"), thisLevel));
 	}
 
 

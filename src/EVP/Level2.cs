@@ -159,7 +159,7 @@ public class Level2 : MonoBehaviour {
 		StartCoroutine (EndLevel());
 
 		// Raises the stored value to 2 but never lowers it, so replaying level 2 keeps later levels.
-		PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 2));
+		PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), thisLevel));
 
 		MoPubAds.showAd  (MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
 		Debug.Log (" MoPubAds.showAd(OnGpEndId) Level-2");

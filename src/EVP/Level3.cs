@@ -229,7 +229,7 @@ namespace EVP
 		  	levelCompleteSound.SetActive(true);
 		  	StartCoroutine (EndLevel ());
 		  	// Stores the highest level reached, so replaying this level keeps a higher value.
-		  	PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 3));
+		  	PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), thisLevel));
 		  	MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		  	Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-3");
 	  	}

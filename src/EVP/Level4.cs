@@ -228,7 +228,7 @@ namespace EVP
 		  	StartCoroutine (EndLevel ());
 
 		  	// Stores 4 as completed unless a higher value was stored before.
-		  	PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 4));
+		  	PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), thisLevel));
 		  	MoPubAds.showAd(MoPubAds._interstitialOnGpEndId,MoPubAds._locGameOver);
 		  	Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-4");
 	  	}

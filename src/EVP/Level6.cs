@@ -385,7 +385,7 @@ namespace EVP
             levelCompleteSound.SetActive(true);
             StartCoroutine(EndLevel());
             // Raises the saved count to 6 but never lowers it after later levels.
-            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 6));
+            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), thisLevel));
 
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
             Debug.Log(" MoPubAds.showAd(OnGpEndId) Level-6");

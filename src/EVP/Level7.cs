@@ -398,7 +398,7 @@ namespace EVP
             levelCompleteSound.SetActive(true);
             StartCoroutine(EndLevel());
 
-            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 7));
+            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), thisLevel));
 
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
         }

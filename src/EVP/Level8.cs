@@ -334,7 +334,7 @@ namespace EVP
             backGroundSound.SetActive(false);
             levelCompleteSound.SetActive(true);
             StartCoroutine(EndLevel());
-            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), 8));
+            PlayerPrefs.SetInt("CompletedLevels", Mathf.Max(PlayerPrefs.GetInt("CompletedLevels"), thisLevel));
 
             MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
         }

@@ -88,10 +88,8 @@ namespace EVP
             	Text text= objectiveDialogueImage.GetComponentInChildren<Text>();
             	text.text="Objective: Go to the destination and extinguish fire.";
 
-		  // The @ prefix is only an escaped identifier; these are the same GameConstants fields
-		  // set in the other levels.
-		  @GameConstants.loadedLevel = thisLevel;
-		@GameConstants.selectedLevel = nextLevel;
+		  GameConstants.loadedLevel = thisLevel;
+		GameConstants.selectedLevel = nextLevel;
 		vehicle.transform.position = startingPosition;
 
 		vehicle.SetActive(true);
